@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using Xunit;
 
 namespace password_generator
@@ -31,9 +30,9 @@ namespace password_generator
 
         static void AssertOnePassword(string dir, string account)
         {
-            Assert.True(Directory.Exists(Path.Combine(dir, @"c:\PassWord-Generator\" + account)));
-            string prefix = @"c:\PassWord-Generator\" + account + @"\";
-            string password = Assert.Single(Directory.GetFiles(dir, prefix + "*")).Substring(dir.Length + 1 + prefix.Length);
+            string folder = @"c:\PassWord-Generator\" + account;
+            Assert.True(Directory.Exists(Path.Combine(dir, folder)));
+            string password = Assert.Single(Directory.GetFiles(dir, folder + @"\*")).Substring(dir.Length + 2 + folder.Length);
             Assert.Matches("^[A-Za-z0-9]{16}$", password);
         }
 
