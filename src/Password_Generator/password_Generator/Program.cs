@@ -61,11 +61,10 @@ namespace password_generator
 
            
 
-            string charoutput = finalString;
             
 
 
-            string charpath = @"c:\PassWord-Generator\" +accountpath+ @"\" +charoutput;
+            string charpath = @"c:\PassWord-Generator\" +accountpath+ @"\" +finalString;
             File.Create(charpath);
 
 
